@@ -69,7 +69,7 @@ namespace TextureBuilder
             #region Triangulation starts here
             //the figures below show the running number of triangles
 
-            if (Params.verboseMode) { messageTB.AppendText("\n>>"); }
+            if (Params.verboseMode) { messageTB.Invoke(new Action(() => messageTB.AppendText("\n>>"))); }
             for (int i = 0; i < triangulationPoints.Count; i++)
             {
                 List<Edge> edges = new List<Edge>();
@@ -132,11 +132,13 @@ namespace TextureBuilder
                         {
                             // Cuts the text from the last '>' and writes the new total, so the
                             // running figure replaces the old one instead of adding a line each
-                            // time.
+                            // time. The dialog's own thread does it.
+                            messageTB.Invoke(new Action(() => {
                             int q = messageTB.Text.LastIndexOf('>');
                             messageTB.Text = messageTB.Text.Substring(0, q);
                             messageTB.AppendText("> " + Convert.ToString(triangleList.Count) + "\n");
                             messageTB.ScrollToCaret();
+                            }));
                         }
 
                         // The pause slows the loop so the progress bar can keep up.

@@ -380,7 +380,7 @@ namespace TextureBuilder
 
             for (int i = 0; i < numCmd; i++)
             {
-                CommandListBox.SelectedIndex = i;
+                Invoke(new Action(() => CommandListBox.SelectedIndex = i));
                 string selectedLine = ((String)CommandListBox.SelectedItem).Trim();
                 if (!selectedLine.StartsWith(Params.comment))
                 {
@@ -930,6 +930,12 @@ namespace TextureBuilder
 
         private void displayMessage(string message)
         {
+            // The worker's messages are shown by the dialog's own thread
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string>(displayMessage), message);
+                return;
+            }
             messageTB.AppendText("\n" + message); // Single string concatenation
             messageTB.ScrollToCaret();
         }
@@ -1185,6 +1191,7 @@ namespace TextureBuilder
                 worker.ReportProgress(progress);
 
                 Tile tile = Params.scene.tiles.ElementAt(ti);
+                points = new List<Point>();
                 if (saveAll || tile.name.Equals(tileName))
                 {
                     if (tile.active)
@@ -1203,8 +1210,6 @@ namespace TextureBuilder
                                 }
                             }
                         }
-                    }
-                }
 
                 if (!tileFound)
                 {
@@ -1252,6 +1257,8 @@ namespace TextureBuilder
                 catch (Exception ex)
                 {
                     MessageBox.Show(TextTranslation.Translate("Error creating surface triangles:") + "\n" + ex.ToString());
+                }
+                    }
                 }
 
                 displayMessage("Total Number of faces: " + Convert.ToString(nfaces));
@@ -1583,7 +1590,7 @@ namespace TextureBuilder
 
                 fileIndex = 84;
 
-                while (fileIndex < fileSize-50)
+                while (fileIndex <= fileSize-50)
                 {
                     byte[] b = reader.ReadBytes(4);
                     Single n1 = BitConverter.ToSingle(b, 0);
@@ -1726,7 +1733,7 @@ namespace TextureBuilder
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(dir + "\\" + fileName);
             Int64 fileSize = fileInfo.Length;
 
-            Bitmap image = (Bitmap)(System.Drawing.Image.FromFile(dir + "\\" + fileName, true));
+            Bitmap image = (Bitmap)(System.Drawing.Image.FromFile(Path.Combine(dir, fileName), true));
             image.RotateFlip(RotateFlipType.Rotate180FlipNone);
 
             if (Params.verboseMode)

@@ -321,7 +321,10 @@ class Tile
     {
      foreach(Triangle tri in faces)
      {
-            Triangle newTri = new Triangle(tri.Vertex1, tri.Vertex2, tri.Vertex3);
+      Point vertex1=new Point(tri.Vertex1.X,tri.Vertex1.Y,tri.Vertex1.Z);
+      Point vertex2=new Point(tri.Vertex2.X,tri.Vertex2.Y,tri.Vertex2.Z);
+      Point vertex3=new Point(tri.Vertex3.X,tri.Vertex3.Y,tri.Vertex3.Z);
+      Triangle newTri=new Triangle(vertex1,vertex2,vertex3);
       newTile.addFace(newTri);
      } // endfor
     } // endelse

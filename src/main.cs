@@ -161,7 +161,7 @@ public class TextureBuilderPlugin {
 			return;
 		}
 		TextureBuilderUIForm DigitizeDlg = new TextureBuilderUIForm();
-		DigitizeDlg.DesktopLocation = new Point(Params.formXpos, Params.formYpos);
+		DigitizeDlg.DesktopLocation = new System.Drawing.Point(Params.formXpos, Params.formYpos);
         DigitizeDlg.ShowDialog();
 	}
 }
