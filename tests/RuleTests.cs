@@ -11,6 +11,7 @@ public class RuleTests
     {
         BackgroundWorker worker = new BackgroundWorker();
         worker.WorkerReportsProgress = true;
+        Params.verboseMode = false;
         return new DelaunayTriangulation2d(worker).Triangulate(points, null);
     }
 
