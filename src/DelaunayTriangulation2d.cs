@@ -132,7 +132,7 @@ namespace TextureBuilder
                         {
                             // Cuts the text from the last '>' and writes the new total, so the
                             // running figure replaces the old one instead of adding a line each
-                            // time. The dialog's own thread does it.
+                            // time.
                             messageTB.Invoke(new Action(() => {
                             int q = messageTB.Text.LastIndexOf('>');
                             messageTB.Text = messageTB.Text.Substring(0, q);
