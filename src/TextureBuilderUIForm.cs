@@ -321,6 +321,12 @@ namespace TextureBuilder
         private Boolean decodeCommand(int line, string command)
         {
             commandIndex = Params.getCommandIndex(command);
+            if (commandIndex < 0)
+            {
+                displayMessage("ERROR at line: " + line + "<" + command + "> invalid command.");
+                return false;
+            }
+
             string[] tokens = Params.getTokens(command);
 
             numArgs = tokens.Count()-2;
@@ -331,12 +337,6 @@ namespace TextureBuilder
             {
                 commandArgs[i] = tokens[i + 1];
                 args = args + "<" + commandArgs[i] + ">";
-            }
-
-            if (commandIndex < 0)
-            {
-                displayMessage("ERROR at line: " + line + "<" + command + "> invalid command.");
-                return false;
             }
 
             var cmdEntry = Params.commandIndex[commandIndex];

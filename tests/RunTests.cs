@@ -110,7 +110,7 @@ public class RunTests
             d.Write("tri.stl", Dialog.Stl(Triangle));
             string messages = d.Run("Load(tri.stl,A)", "Scale(A,2,3,1)", "Translate(A,1,1,1)", "Rotate(A,90,1,1)",
                 "Copy(A>B,10,0,0)", "RepeatLinear(B,2,5,1,0)", "RepeatPolar(A,2,180,1,1)", "Group(B&B+RL1-0>G)",
-                "Disable(G)", "Enable(B)", "Rename(A+RP1>P)", "# Scale(*,0,0,0)", "Frobnicate(A)", "Translate(Nowhere,1,1,1)");
+                "Disable(G)", "Enable(B)", "Rename(A+RP1>P)", "# Scale(*,0,0,0)", "Frobnicate(A)", "", "Translate(Nowhere,1,1,1)");
             string scene = Scene();
 
             Assert.Equal("+A: 1,1,1 1,3,1 -2,1,1\n" +
@@ -119,6 +119,7 @@ public class RunTests
                          "+P: 1,1,1 1,-1,1 4,1,1\n" +
                          "-G: 11,1,1 11,3,1 8,1,1\n16,1,1 16,3,1 13,1,1", scene);
             Assert.Contains("<Frobnicate(A)> invalid command.", messages);
+            Assert.Contains("ERROR at line: 13<> invalid command.", messages);
             Assert.Contains("Tile not found: Nowhere", messages);
 
             d.Control<CheckBox>("verboseCB").Checked = true;
