@@ -199,7 +199,7 @@ namespace TextureBuilder
                     case 0:	/* import file */
                         fileTB.Text = tokens[1];
                         nameTB.Text = tokens[2];
-                        if (tokens.Count() >= 6)
+                        if (tokens.Count() >= 7)
                         {
                             XvalueTB.Text = tokens[3];
                             YvalueTB.Text = tokens[4];

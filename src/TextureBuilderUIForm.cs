@@ -228,8 +228,6 @@ namespace TextureBuilder
 
         private void LoadButton_Click(object sender, EventArgs e)
         {
-            CommandListBox.Items.Clear();
-
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "Text Files (.txt)|*.txt|All Files (*.*)|*.*";
             openFileDialog1.FilterIndex = 1;
@@ -239,6 +237,8 @@ namespace TextureBuilder
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                CommandListBox.Items.Clear();
+
                 if ((myStream = openFileDialog1.OpenFile()) != null)
                 {
                     using (StreamReader reader = new StreamReader(myStream))
@@ -300,12 +300,12 @@ namespace TextureBuilder
 
         private void RunButton_Click(object sender, EventArgs e)
         {
-            Params.scene = new Scene();
-
-            messageTB.Text = "";
-
             if (worker.IsBusy != true)
             {
+                Params.scene = new Scene();
+
+                messageTB.Text = "";
+
                 Params.verboseMode = verboseCB.Checked;
                 worker.RunWorkerAsync();
             }
@@ -374,6 +374,9 @@ namespace TextureBuilder
             }
             bw.ReportProgress(0);
 
+            // Files and commands are read and written with a decimal point, whatever the user's culture
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+
             Params.tileList = new System.Collections.ArrayList();
 
             int numCmd = CommandListBox.Items.Count;
@@ -381,7 +384,7 @@ namespace TextureBuilder
             for (int i = 0; i < numCmd; i++)
             {
                 Invoke(new Action(() => CommandListBox.SelectedIndex = i));
-                string selectedLine = ((String)CommandListBox.SelectedItem).Trim();
+                string selectedLine = ((String)Invoke(new Func<object>(() => CommandListBox.SelectedItem))).Trim();
                 if (!selectedLine.StartsWith(Params.comment))
                 {
                     if (decodeCommand(i, selectedLine))
@@ -843,7 +846,7 @@ namespace TextureBuilder
                     countTiles = Params.scene.tiles.Count;
 
                     Int32 copyIndex = countTiles;
-                    for (int i = 0; i < Params.scene.tiles.Count; i++)
+                    for (int i = 0; i < countTiles; i++)
                     {
                         tile = Params.scene.tiles.ElementAt(i);
                         if (tile.name.Equals(tileName) && tile.active)
@@ -1098,8 +1101,11 @@ namespace TextureBuilder
                 displayMessage("Importing STL file: " + Params.dirPath + "\\" + fileName);
 
 
+                // The host's window is changed by its own thread
+                Invoke(new Action(() => {
                 CamBamUI.MainUI.OpenFile(Params.dirPath + "\\" + fileName, true);
                 CamBamUI.MainUI.ActiveView.CADFile.Modified = true;
+                }));
             }
 
         }
@@ -1279,6 +1285,8 @@ namespace TextureBuilder
                     displayMessage("Importing RAW file: " + Params.dirPath + "\\" + fileName);
 
 
+                    // The host's window is changed by its own thread
+                    Invoke(new Action(() => {
                     CamBamUI.MainUI.OpenFile(Params.dirPath + "\\" + fileName, true);
                     CamBamUI.MainUI.ActiveView.CADFile.Modified = true;
 
@@ -1294,6 +1302,7 @@ namespace TextureBuilder
                     surface.LoadFromRAW(Params.dirPath + "\\" + fileName);
                     file.Add(surface, layer);
                     file.ActiveLayer.Update();
+                    }));
                 }
             }
             catch (Exception ex)
@@ -1476,6 +1485,10 @@ namespace TextureBuilder
                 vertex1 = decodePoint(str, 0); 
                 vertex2 = decodePoint(str, 1);
                 vertex3 = decodePoint(str, 2);
+                if (vertex1 == null || vertex2 == null || vertex3 == null)
+                {
+                    continue;
+                }
 
                 /// Needed to eliminate shared memory references
                 /// 
@@ -1526,7 +1539,7 @@ namespace TextureBuilder
                 }
 
                     point = decodePoint(str, 0);
-                    if (!newTile.contains(point))
+                    if (point != null && !newTile.contains(point))
                     {
                         newTile.addPoint(point);
                     }
@@ -1550,7 +1563,12 @@ namespace TextureBuilder
 
             if (str.StartsWith("solid"))
             {
-                return false;
+                // A binary header may begin with "solid" too: its size then fits the facet count after it
+                byte[] head = new byte[84];
+                using (FileStream stream = File.OpenRead(dir + "\\" + fileName))
+                {
+                    return stream.Read(head, 0, 84) == 84 && stream.Length == 84 + 50 * (Int64)BitConverter.ToUInt32(head, 80);
+                }
             } else
             {
                 return true;
@@ -1699,6 +1717,10 @@ namespace TextureBuilder
                     string str3 = str.Trim();
                     fileIndex += str.Length;
                     vertex3 = decodePoint(str3, 0);
+                    if (vertex1 == null || vertex2 == null || vertex3 == null)
+                    {
+                        continue;
+                    }
 
                     /// Needed to eliminate shared memory references
                     /// 
@@ -1866,7 +1888,7 @@ namespace TextureBuilder
                             isInclude = false;
                         } else
                         {
-                            isInclude = true;
+                            return true;
                         }
                     }
                 }

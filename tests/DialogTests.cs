@@ -62,6 +62,10 @@ public class DialogTests
 
             model.Text = "";
             Params.dirPath = "";
+            Dialog.Answer(box => box.CancelButton.PerformClick());
+            d.Click("LoadButton");
+            Assert.Equal(2, list.Items.Count);
+
             Dialog.Answer(box =>
             {
                 box.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;

@@ -1,8 +1,11 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using CamBam.UI;
 using TextureBuilder;
@@ -13,11 +16,11 @@ public class RunTests
 {
     static readonly double[] Triangle = { 0, 0, 0, 1, 0, 0, 0, 1, 0 };
 
-    static byte[] BinaryStl(int facets)
+    static byte[] BinaryStl(int facets, string header)
     {
         MemoryStream stream = new MemoryStream();
         BinaryWriter writer = new BinaryWriter(stream);
-        writer.Write(new byte[80]);
+        writer.Write(Encoding.ASCII.GetBytes(header.PadRight(80, '\0')));
         writer.Write((uint)facets);
         for (int i = 0; i < facets; i++)
         {
@@ -38,19 +41,25 @@ public class RunTests
     [Fact]
     public void LoadReadsPointCloudsTextAndBinaryStlRawAndImages()
     {
+        // Where the decimal separator is a comma, files still hold numbers with a decimal point
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
         using (Dialog d = new Dialog())
         {
             d.Write("pts.csv", "0,0,1\n0.0005,0,1\n1,0,2\n0,1,3\n");
             d.Write("text.stl", Dialog.Stl(Triangle));
-            File.WriteAllBytes(Path.Combine(d.Dir, "bin.stl"), BinaryStl(2));
+            File.WriteAllBytes(Path.Combine(d.Dir, "bin.stl"), BinaryStl(2, ""));
+            File.WriteAllBytes(Path.Combine(d.Dir, "solid.stl"), BinaryStl(1, "solid exported"));
             d.Write("tri.raw", "0 0 0 1 0 0 0 1 0\n1 1 1 2 1 1 1 2 1\n");
             d.WriteImage("img.png", 6, 4, Color.White);
-            d.Run("Load(pts.csv)", "Load(text.stl,T)", "Load(bin.stl,B)", "Load(tri.raw,R)",
+            d.Run("Load(pts.csv)", "Load(text.stl,T)", "Load(bin.stl,B)", "Load(solid.stl,S)", "Load(tri.raw,R)",
                   "Load(img.png,I,1,0,10,0)", "Load(img.png,J,1,0,0,10)");
+            Thread.CurrentThread.CurrentCulture = culture;
 
             Assert.Equal(new[] { 1.0, 2, 3 }, Dialog.Tile("pts").points.Cast<Point>().Select(p => p.Z));
             Assert.Equal("0,0,0 1,0,0 0,1,0", Dialog.Faces("T"));
             Assert.Equal("0,0,0 1,0,0 0,1,0\n1,0,0 2,0,0 1,1,0", Dialog.Faces("B"));
+            Assert.Equal("0,0,0 1,0,0 0,1,0", Dialog.Faces("S"));
             Assert.Equal("0,0,0 1,0,0 0,1,0\n1,1,1 2,1,1 1,2,1", Dialog.Faces("R"));
             Assert.Equal(35, Dialog.Tile("I").points.Count);
             Assert.All(Dialog.Tile("I").points.Cast<Point>(), p => Assert.Equal(9.961, p.Z, 3));
@@ -131,6 +140,9 @@ public class RunTests
             Assert.Equal(scene, Scene());
             Assert.Contains("Rotating tile: A", messages);
             Assert.Equal(100, progress);
+
+            d.Run("L(tri.stl,A)", "C(A>A,0,0,1)");
+            Assert.Equal(new[] { "A0", "A1" }, Params.scene.tiles.Select(t => t.name + ((Triangle)t.faces[0]).Vertex1.Z));
         }
     }
 
@@ -155,9 +167,11 @@ public class RunTests
     {
         using (Dialog d = new Dialog())
         {
-            d.Write("bad.csv", "0,0,0\nx,y,z\n");
+            d.Write("bad.csv", "0,0,0\nx,y,z\n\n");
+            d.Write("bad.raw", "0 0 0 1 0 0 0 1 0\n\n");
 
-            Assert.Contains("ERROR decoding: x,y,z", d.Run("Load(bad.csv,B)"));
+            Assert.Contains("ERROR decoding: x,y,z", d.Run("Load(bad.csv,B)", "Load(bad.raw,R)", "Save(*,all.csv)"));
+            Assert.Equal("0,0,0\n0,0,0\n1,0,0\n0,1,0\n", Lines(d.Read("all.csv")));
         }
     }
 }
