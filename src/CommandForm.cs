@@ -105,15 +105,15 @@ namespace TextureBuilder
                         }
                         else
                         {
-                            string hmap = "";
+                            string extension = "";
                             int index2 = fileTB.Text.LastIndexOf('.');
                             if (index2 > 0)
                             {
-                                hmap = fileTB.Text.Substring(index2);
+                                extension = fileTB.Text.Substring(index2);
                             }
                             command += "," + nameTB.Text;
-                            if (hmap.ToLower().Equals(".bmp") || hmap.ToLower().Equals(".gif") || hmap.ToLower().Equals(".jpg") ||
-                                hmap.ToLower().Equals(".jpeg") || hmap.ToLower().Equals(".png") || hmap.ToLower().Equals(".tiff"))
+                            if (extension.ToLower().Equals(".bmp") || extension.ToLower().Equals(".gif") || extension.ToLower().Equals(".jpg") ||
+                                extension.ToLower().Equals(".jpeg") || extension.ToLower().Equals(".png") || extension.ToLower().Equals(".tiff"))
                             {
                                 command += "," + XvalueTB.Text + "," + YvalueTB.Text + "," + ZvalueTB.Text + "," + AvalueTB.Text;
                             }

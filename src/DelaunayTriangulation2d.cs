@@ -61,8 +61,8 @@ namespace TextureBuilder
 
             // Kept in a variable so that its corners can be matched and stripped after all points
             // are inserted.
-            Triangle currentTriangle = this.SuperTriangle(triangulationPoints);
-            triangleList.Add( currentTriangle);
+            Triangle superTriangle = this.SuperTriangle(triangulationPoints);
+            triangleList.Add( superTriangle);
             #endregion
 
 
@@ -145,16 +145,16 @@ namespace TextureBuilder
                         System.Threading.Thread.Sleep(100);
                         // For example, 79 triangles against 158 expected gives 50. The clamps
                         // below keep the value within 0–100 when the estimate is off.
-                        int bv = (int)(100L * count / estNumTri);
-                        if (bv < 0)
+                        int percent = (int)(100L * count / estNumTri);
+                        if (percent < 0)
                         {
-                            bv = 0;
+                            percent = 0;
                         }
-                        if (bv > 100)
+                        if (percent > 100)
                         {
-                            bv = 100;
+                            percent = 100;
                         }
-                        worker.ReportProgress(bv);
+                        worker.ReportProgress(percent);
                     }
                     if (worker.CancellationPending)
                     {
@@ -171,7 +171,7 @@ namespace TextureBuilder
             {
                 // Any triangle tested by SharesVertexWith against the super triangle is removed;
                 // the rest is the mesh of the input points.
-                if (triangleList[k].SharesVertexWith(currentTriangle))
+                if (triangleList[k].SharesVertexWith(superTriangle))
                 {
                     triangleList.RemoveAt(k);
                 }

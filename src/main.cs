@@ -151,18 +151,18 @@ public class TextureBuilderPlugin {
     {
         var pluginMenuItem = new ToolStripMenuItem();
         pluginMenuItem.Text = TextTranslation.Translate("Texture Builder");
-        pluginMenuItem.Click += DigitizePlugin_Click;
+        pluginMenuItem.Click += TextureBuilderPlugin_Click;
         ui.Menus.mnuPlugins.DropDownItems.Add(pluginMenuItem);
     }
 	
-	static public void DigitizePlugin_Click(object source, System.EventArgs ev) {
+	static public void TextureBuilderPlugin_Click(object source, System.EventArgs ev) {
         if (CamBamUI.MainUI.ActiveView.CADFile.Modified == true) {
 			MessageBox.Show(TextTranslation.Translate("CamBam model has not been saved."));
 			return;
 		}
-		TextureBuilderUIForm DigitizeDlg = new TextureBuilderUIForm();
-		DigitizeDlg.DesktopLocation = new System.Drawing.Point(Params.formXpos, Params.formYpos);
-        DigitizeDlg.ShowDialog();
+		TextureBuilderUIForm textureBuilderDlg = new TextureBuilderUIForm();
+		textureBuilderDlg.DesktopLocation = new System.Drawing.Point(Params.formXpos, Params.formYpos);
+        textureBuilderDlg.ShowDialog();
 	}
 }
 
