@@ -86,7 +86,6 @@ namespace TextureBuilder
 
             if (index >= 0)
             {
-                int commandIndex = this.commandIndex;
                 switch (commandIndex)
                 {
                     case 0:	/* import file */

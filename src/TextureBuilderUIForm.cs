@@ -339,8 +339,6 @@ namespace TextureBuilder
                 args = args + "<" + commandArgs[i] + ">";
             }
 
-            var cmdEntry = Params.commandIndex[commandIndex];
-
             if (Params.verboseMode)
             {
                 displayMessage("\nCommand decoded as: [" + commandIndex + "] " + Params.currentCommand);
@@ -1648,9 +1646,9 @@ namespace TextureBuilder
                         nextp = percent;
                     }
 
-                    Point vertex1 = new Point((Double)v1, (Double)v2, (Double)v3);
-                    Point vertex2 = new Point((Double)v4, (Double)v5, (Double)v6);
-                    Point vertex3 = new Point((Double)v7, (Double)v8, (Double)v9);
+                    Point vertex1 = new Point(v1, v2, v3);
+                    Point vertex2 = new Point(v4, v5, v6);
+                    Point vertex3 = new Point(v7, v8, v9);
 
                     Triangle tri = new Triangle(vertex1, vertex2, vertex3);
                     newTile.addFace(tri);

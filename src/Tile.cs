@@ -257,7 +257,6 @@ class Tile
  /// </summary>
  public void repeatlinear(int nx, double x, int ny, double y)
  {
-  string n= name;
   // Fills an nx by ny grid and skips cell (0,0), which this tile already occupies, giving nx*ny-1
   // new tiles. For example, nx=3, ny=2, x=10, y=5 gives offsets (0,5), (10,0), (10,5), (20,0) and
   // (20,5), the last named like "T+RL2-1". Z is never offset, and a zero count gives no tiles.
@@ -266,7 +265,7 @@ class Tile
   {
    if(i>0 ||j>0)
    {
-    Tile newTile=new Tile(n+"+RL" + i+"-" +j); 
+    Tile newTile=new Tile(name+"+RL" + i+"-" +j); 
     newTile.tileType= tileType;
     double rx= i*x; double ry= j*y; 
 
@@ -300,14 +299,13 @@ class Tile
  /// </summary>
  public void repeatpolar(int na, double a, double x, double y)
  {
-  string n=name;
   for(int i=0; i<na;i++)
   {
    // Copy i is turned by i*a degrees; i=0 is this tile itself. For example, na=4, a=90 adds tiles
    // "+RP1" to "+RP3" at 90°, 180° and 270°.
    if(i>0)
    {
-    Tile newTile=new Tile(n+"+RP"+i);
+    Tile newTile=new Tile(name+"+RP"+i);
           newTile.tileType = tileType;
     if(tileType==Params.CLOUDtype)
     {
@@ -352,8 +350,7 @@ class Tile
  {
   // Rounds to a step of 1/Params.round. With a factor of 1000, 0.70710678 becomes 0.707, which
   // keeps repeated rotations from piling up tiny errors.
-  double x= Math.Round(v*Params.round)/Params.round;
-  return x;
+  return Math.Round(v*Params.round)/Params.round;
  } // endrv  
 
 } // endclass
