@@ -119,37 +119,37 @@ namespace TextureBuilder
                             command += ")";
                         }
                         break;
-                    case 1:	/* translate by name */
+                    case 1:	/* scale by name */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + XvalueTB.Text + "," + YvalueTB.Text + "," + ZvalueTB.Text + ")";
                         break;
-                    case 2:	/* scale by name */
+                    case 2:	/* translate by name */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + XvalueTB.Text + "," + YvalueTB.Text + "," + ZvalueTB.Text + ")";
                         break;
                     case 3:	/* rotate Z by name */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + AvalueTB.Text + "," + XvalueTB.Text + "," + YvalueTB.Text + ")";
                         break;
-                    case 4: /* translate in X and Y by name */
+                    case 4: /* repeat in X and Y by name */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + XnumberTB.Text + "," + XvalueTB.Text + "," + YnumberTB.Text + "," + YvalueTB.Text + ")";
                         break;
-                    case 5:	/* rotate Z to locate by name*/
+                    case 5:	/* repeat around a point by name */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + AnumberTB.Text + "," + AvalueTB.Text + "," + XvalueTB.Text + "," + YvalueTB.Text + ")";
                         break;
-                    case 6:	/* set height map by name */
+                    case 6:	/* save by name to file */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + fileTB.Text + ")";
                         break;
-                    case 7:	/* rotate up by name */
+                    case 7:	/* group by names */
                         command = Params.commands[index] + "(" + nameTB.Text + ")";
                         break;
                     case 8: /* copy by name */
                         command = Params.commands[index] + "(" + nameTB.Text + "," + XvalueTB.Text + "," + YvalueTB.Text + "," + ZvalueTB.Text + ")";
                         break;
-                    case 9: /* reverse Z */
+                    case 9: /* enable by name */
                         command = Params.commands[index] + "(" + nameTB.Text + ")";
                         break;
-                    case 10:    /* trim image */
+                    case 10:    /* disable by name */
                         command = Params.commands[index] + "(" + nameTB.Text + ")";
                         break;
-                    case 11:    /* simplify image */
+                    case 11:    /* rename */
                         command = Params.commands[index] + "(" + nameTB.Text + ")";
                         break;
                     default:
@@ -207,13 +207,13 @@ namespace TextureBuilder
                         }
                         addTileToList(nameTB.Text);
                         break;
-                    case 1:	/* translate by name */
+                    case 1:	/* scale by name */
                         nameTB.Text = tokens[1];
                         XvalueTB.Text = tokens[2];
                         YvalueTB.Text = tokens[3];
                         ZvalueTB.Text = tokens[4];
                         break;
-                    case 2:	/* scale by name */
+                    case 2:	/* translate by name */
                         nameTB.Text = tokens[1];
                         XvalueTB.Text = tokens[2];
                         YvalueTB.Text = tokens[3];
@@ -225,7 +225,7 @@ namespace TextureBuilder
                         XvalueTB.Text = tokens[3];
                         YvalueTB.Text = tokens[4];
                         break;
-                    case 4: /* translate in X and Y by name */
+                    case 4: /* repeat in X and Y by name */
                         nameTB.Text = tokens[1];
                         XnumberTB.Text = tokens[2];
                         XvalueTB.Text = tokens[3];
@@ -243,7 +243,7 @@ namespace TextureBuilder
                             }
                         }
                         break;
-                    case 5:	/* rotate Z to locate by name*/
+                    case 5:	/* repeat around a point by name */
                         nameTB.Text = tokens[1];
                         AnumberTB.Text = tokens[2];
                         AvalueTB.Text = tokens[3];
@@ -257,11 +257,11 @@ namespace TextureBuilder
                             addTileToList(name);
                         }
                         break;
-                    case 6:	/* set height map by name */
+                    case 6:	/* save by name to file */
                         nameTB.Text = tokens[1];
                         fileTB.Text = tokens[2];
                         break;
-                    case 7:	/* rotate up by name */
+                    case 7:	/* group by names */
                         nameTB.Text = tokens[1];
                         break;
                     case 8: /* copy by name */
@@ -273,13 +273,13 @@ namespace TextureBuilder
                         string cname = nameTB.Text + "-copy";
                         addTileToList(cname);
                         break;
-                    case 9: /* reverse Z */
+                    case 9: /* enable by name */
                         nameTB.Text = tokens[1];
                         break;
-                    case 10:    /* trim image */
+                    case 10:    /* disable by name */
                         nameTB.Text = tokens[1];
                         break;
-                    case 11:    /* simplify image */
+                    case 11:    /* rename */
                         nameTB.Text = tokens[1];
                         break;
                     default:
@@ -336,7 +336,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = true;
                     AvalueTB.Enabled = true;
                     break;
-                case 1:	/* translate by name */
+                case 1:	/* scale by name */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -347,7 +347,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = true;
                     AvalueTB.Enabled = false;
                     break;
-                case 2:	/* scale by name */
+                case 2:	/* translate by name */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -369,7 +369,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = false;
                     AvalueTB.Enabled = true;
                     break;
-                case 4: /* translate in X and Y by name */
+                case 4: /* repeat in X and Y by name */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = true;
@@ -380,7 +380,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = false;
                     AvalueTB.Enabled = false;
                     break;
-                case 5:	/* rotate Z to locate by name*/
+                case 5:	/* repeat around a point by name */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -391,7 +391,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = false;
                     AvalueTB.Enabled = true;
                     break;
-                case 6:	/* set height map by name */
+                case 6:	/* save by name to file */
                     fileTB.Enabled = true;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -402,7 +402,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = false;
                     AvalueTB.Enabled = false;
                     break;
-                case 7:	/* rotate up by name */
+                case 7:	/* group by names */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -424,7 +424,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = true;
                     AvalueTB.Enabled = false;
                     break;
-                case 9: /* reverse Z */
+                case 9: /* enable by name */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -435,7 +435,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = false;
                     AvalueTB.Enabled = false;
                     break;
-                case 10: /* trim image */
+                case 10: /* disable by name */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;
@@ -446,7 +446,7 @@ namespace TextureBuilder
                     ZvalueTB.Enabled = false;
                     AvalueTB.Enabled = false;
                     break;
-                case 11: /* simplify image */
+                case 11: /* rename */
                     fileTB.Enabled = false;
                     nameTB.Enabled = true;
                     XnumberTB.Enabled = false;

@@ -937,7 +937,7 @@ namespace TextureBuilder
                 Invoke(new Action<string>(displayMessage), message);
                 return;
             }
-            messageTB.AppendText("\n" + message); // Single string concatenation
+            messageTB.AppendText("\n" + message);
             messageTB.ScrollToCaret();
         }
 

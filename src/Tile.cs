@@ -166,7 +166,7 @@ class Tile
     tri.Vertex3.Z=tri.Vertex3.Z+ zt;
    } // endfor
   } // endelse
- } // endtransport
+ } // endtranslate
 
  /// <summary>
  /// rotate tile
@@ -332,7 +332,7 @@ class Tile
     Params.scene.addTile(newTile);
    } // endif
   } // endfor
- } // terpeatpolar
+ } // endrepeatpolar
 
  /// <summary>
  /// enable a tile
